@@ -1,0 +1,3 @@
+public delegate void GameRunnerDelegate(float t);
+
+public delegate void GameMainThreadRunnerDelegate();
