@@ -12,9 +12,9 @@ public class Example
         Camera camera = new GameObject("Main Camera").AddComponent<Camera>();
         camera.orthographicSize = 5f;
 
+        new GameRunner(t => Console.WriteLine("tick"), 0.1f, 0.25f, 3).Start();
         new AssetsLoad(args[0], load => Console.WriteLine(string.IsNullOrEmpty(load.ErrorMsg)
             ? load.GetByte().Length + " bytes: " + load.GetTextAssets() : "error: " + load.ErrorMsg)).StartLoad();
-        new GameRunner(t => Console.WriteLine("tick"), 0.1f, 0.25f, 3).Start();
         new Thread(() => GameRunner.AddMainThreadRunner(() => Console.WriteLine("main-thread runner"))).Start();
 
         Vector2 point = CameraUtility.GetCameraPointToWorldPoint2D(new Vector3(float.Parse(args[1]), float.Parse(args[2]), 0f), camera);
