@@ -15,7 +15,9 @@ public class Example
         new GameRunner(t => Console.WriteLine("tick"), 0.1f, 0.25f, 3).Start();
         new AssetsLoad(args[0], load => Console.WriteLine(string.IsNullOrEmpty(load.ErrorMsg)
             ? load.GetByte().Length + " bytes: " + load.GetTextAssets() : "error: " + load.ErrorMsg)).StartLoad();
-        new Thread(() => GameRunner.AddMainThreadRunner(() => Console.WriteLine("main-thread runner"))).Start();
+        Thread thread = new Thread(() => GameRunner.AddMainThreadRunner(() => Console.WriteLine("main-thread runner")));
+        thread.Start();
+        thread.Join();
 
         Vector2 point = CameraUtility.GetCameraPointToWorldPoint2D(new Vector3(float.Parse(args[1]), float.Parse(args[2]), 0f), camera);
         Console.WriteLine("world point: " + point.x + ", " + point.y);
@@ -25,7 +27,6 @@ public class Example
         for (int frame = 0; frame < 60; frame++)
         {
             Engine.PlayFrame(0.02f);
-            Thread.Sleep(20);
         }
         Vector3 p = camera.transform.position;
         Console.WriteLine("camera at: " + p.x + ", " + p.y + ", " + p.z);
