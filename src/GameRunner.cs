@@ -53,8 +53,7 @@ public class GameRunner
 		_currRepeatCount = _repeatCount;
 		_time = _delay;
 		
-        GameRunnerController gctrl = BaseSingle<GameRunnerController>.GetInstance();
-		gctrl.AddGameRunner(this);
+        BaseSingle<GameRunnerController>.GetInstance().AddGameRunner(this);
 	}
     
 	public void Stop()
@@ -64,8 +63,7 @@ public class GameRunner
 			return; 
 		}
         _isRunning = false;
-        GameRunnerController gctrl = BaseSingle<GameRunnerController>.GetInstance();
-		gctrl.RemoveGameRunner(this);
+        BaseSingle<GameRunnerController>.GetInstance().RemoveGameRunner(this);
 
 	}
      
@@ -109,8 +107,7 @@ public class GameRunner
 		if(_currRepeatCount == 0)
 		{
 			_isRunning = false;
-            GameRunnerController gctrlr = BaseSingle<GameRunnerController>.GetInstance();
-			gctrlr.RemoveGameRunner(this);
+            BaseSingle<GameRunnerController>.GetInstance().RemoveGameRunner(this);
 		}
 
 		_timeListener(t);
@@ -131,8 +128,7 @@ public class GameRunner
     public static ControllerRunner CurrMainRunner 
     { 
         get {
-            ControllerManager cr = BaseSingle<ControllerManager>.GetInstance();
-            return cr.ctrRunner;
+            return BaseSingle<ControllerManager>.GetInstance().ctrRunner;
         }
     }
 }
