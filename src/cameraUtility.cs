@@ -47,8 +47,8 @@ public class CameraUtility
         // ビューポート座標
         float R = Mathf.Sqrt(Mathf.Pow(pos2d.x, 2) + Mathf.Pow(pos2d.y, 2));
         // Sin for x and cos for y, so the angle is measured clockwise from +y.
-        pos2d.x = R * Mathf.Sin((Mathf.PI / 180) * (angles1));
-        pos2d.y = R * Mathf.Cos((Mathf.PI / 180) * (angles1));
+        pos2d.x = R * Mathf.Sin(Mathf.Deg2Rad * angles1);
+        pos2d.y = R * Mathf.Cos(Mathf.Deg2Rad * angles1);
         
         // ワールド座標
         pos2d.x += camera.transform.position.x;

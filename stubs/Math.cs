@@ -70,6 +70,7 @@ public static class Mathf
 {
     public const float PI = MathF.PI;
     public const float Rad2Deg = 180f / MathF.PI;
+    public const float Deg2Rad = MathF.PI / 180f;
 
     public static float Sqrt(float f) => MathF.Sqrt(f);
     public static float Pow(float f, float p) => MathF.Pow(f, p);
