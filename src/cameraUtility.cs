@@ -22,33 +22,33 @@ public class CameraUtility
         pos2d.y = pos2d.y * size * 2 - size;
         
         // カメラと見ている点の角度
-        float angles1 = TransformUtility.Get2dAngles(Vector2.zero, pos2d);
+        float pointAngle = TransformUtility.Get2dAngles(Vector2.zero, pos2d);
         // Normalises the angle to 0..360 so the subtraction below stays in one range.
-        if (angles1 < 0) angles1 += 360;
+        if (pointAngle < 0) pointAngle += 360;
         
-        float angles2;
+        float cameraAngle;
         if (axis == Camera2dAxis.y)
         {
             // カメラのZ軸の角度
-            angles2 = camera.transform.eulerAngles.z;
+            cameraAngle = camera.transform.eulerAngles.z;
         }
         else
         {
             // カメラのY軸の角度
-            angles2 = camera.transform.eulerAngles.y;
+            cameraAngle = camera.transform.eulerAngles.y;
         }
-        if (angles2 < 0) angles2 += 360;
+        if (cameraAngle < 0) cameraAngle += 360;
         
         // ねじれを求める
-        angles2 = 360 - angles2;
-        angles1 = angles2 - angles1;
-        if (angles1 < 0) angles1 += 360;
+        cameraAngle = 360 - cameraAngle;
+        pointAngle = cameraAngle - pointAngle;
+        if (pointAngle < 0) pointAngle += 360;
         
         // ビューポート座標
         float R = Mathf.Sqrt(Mathf.Pow(pos2d.x, 2) + Mathf.Pow(pos2d.y, 2));
         // Sin for x and cos for y, so the angle is measured clockwise from +y.
-        pos2d.x = R * Mathf.Sin(Mathf.Deg2Rad * angles1);
-        pos2d.y = R * Mathf.Cos(Mathf.Deg2Rad * angles1);
+        pos2d.x = R * Mathf.Sin(Mathf.Deg2Rad * pointAngle);
+        pos2d.y = R * Mathf.Cos(Mathf.Deg2Rad * pointAngle);
         
         // ワールド座標
         pos2d.x += camera.transform.position.x;
@@ -126,17 +126,17 @@ public class CameraUtility
         // Works from the target angle rather than the current rotation, because the rotation
         // tweens alongside.
         var q = Quaternion.Euler(ang);
-        var pos2 = pos + q * Vector3.back * DEFAULT_DISTANCE;
+        var camPos = pos + q * Vector3.back * DEFAULT_DISTANCE;
         // Moves of 2 units or less jump at once; longer ones slide over 1 second.
-        if (Vector3.Distance(cam.transform.position, pos2) > 2.0f)
+        if (Vector3.Distance(cam.transform.position, camPos) > 2.0f)
         {
             // 一定距離以上ならスライドして移動
-            iTween.MoveTo(cam.gameObject, pos2, 1.0f);
+            iTween.MoveTo(cam.gameObject, camPos, 1.0f);
         }
         else
         {
             // 一定距離以内なら瞬時に移動する。
-            cam.transform.position = pos2;
+            cam.transform.position = camPos;
         }
         // Rotates on both branches, so a short jump still turns over 0.5 seconds.
         iTween.RotateTo(cam.gameObject, ang, 0.5f);
